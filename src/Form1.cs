@@ -391,7 +391,7 @@ namespace WMPokusy
         }
         private void exit_Click(object sender, EventArgs e)
         {
-            this.Close();
+            this.Hide();
         }
 
         public void Picture()

@@ -22,8 +22,8 @@ namespace WMPokusy
             LinkInfo = li;
             Sport = spr;
             // The flag is found by the display name, so the file name must match it exactly.
-            if (File.Exists(SettingClass.AppPath + "\\Flags\\" + n + ".png"))
-                image = SettingClass.AppPath + "\\Flags\\" + n + ".png";
+            if (File.Exists(Path.Combine(SettingClass.AppPath, "Flags", n + ".png")))
+                image = Path.Combine(SettingClass.AppPath, "Flags", n + ".png");
             else
                 image = "";
             group = gr;

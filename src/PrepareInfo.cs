@@ -355,7 +355,7 @@ namespace WMPokusy
             XmlDocument FavInfo = new XmlDocument();
             // With no resolver, loading never fetches external resources.
             FavInfo.XmlResolver = null;
-            FavInfo.Load(SettingClass.AppPath + "\\FavInfo.xml");
+            FavInfo.Load(Path.Combine(SettingClass.AppPath, "FavInfo.xml"));
 
             foreach (XmlNode node in FavInfo.DocumentElement)
             {
@@ -379,7 +379,7 @@ namespace WMPokusy
         {
             XmlDocument FavInfo = new XmlDocument();
             FavInfo.XmlResolver = null;
-            FavInfo.Load(SettingClass.AppPath + "\\FavInfo.xml");
+            FavInfo.Load(Path.Combine(SettingClass.AppPath, "FavInfo.xml"));
 
             XmlElement root = FavInfo.CreateElement("MatchScore");
             XmlElement domaci = FavInfo.CreateElement("home");
@@ -408,7 +408,7 @@ namespace WMPokusy
 
             FavInfo.DocumentElement.AppendChild(root);
 
-            FavInfo.Save(SettingClass.AppPath + "\\FavInfo.xml");
+            FavInfo.Save(Path.Combine(SettingClass.AppPath, "FavInfo.xml"));
 
         }
 
@@ -436,7 +436,7 @@ namespace WMPokusy
         {
             XmlDocument FavInfo = new XmlDocument();
             FavInfo.XmlResolver = null;
-            FavInfo.Load(SettingClass.AppPath + "\\FavInfo.xml");
+            FavInfo.Load(Path.Combine(SettingClass.AppPath, "FavInfo.xml"));
 
             XmlNode fav = FindFavNode(FavInfo, zapas);
 
@@ -447,7 +447,7 @@ namespace WMPokusy
                 // Stores today's month and day, separated by a space and with no year. This
                 // overwrites the date that was read.
                 fav["date"].InnerText = DateTime.Now.Month.ToString() + " " + DateTime.Now.Day.ToString();
-                FavInfo.Save(SettingClass.AppPath + "\\FavInfo.xml");
+                FavInfo.Save(Path.Combine(SettingClass.AppPath, "FavInfo.xml"));
             }
         }
 
@@ -455,14 +455,14 @@ namespace WMPokusy
         {
             XmlDocument FavInfo = new XmlDocument();
             FavInfo.XmlResolver = null;
-            FavInfo.Load(SettingClass.AppPath + "\\FavInfo.xml");
+            FavInfo.Load(Path.Combine(SettingClass.AppPath, "FavInfo.xml"));
 
             XmlNode fav = FindFavNode(FavInfo, zapas);
 
             if (fav != null)
             {
                 FavInfo.DocumentElement.RemoveChild(fav);
-                FavInfo.Save(SettingClass.AppPath + "\\FavInfo.xml");
+                FavInfo.Save(Path.Combine(SettingClass.AppPath, "FavInfo.xml"));
             }
         }
     }

@@ -29,6 +29,7 @@ namespace WMPokusy
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            setForm();
 
             // Created once and reused, so each football click shows the same window.
             fotbal = new Form1();
