@@ -52,8 +52,13 @@ namespace WMPokusy.Tests
         public void Dispose()
         {
             server.Stop();
+            // Form1's timers outlive it, and a refresh from a stopped server would show a message box.
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is Form1)
+                    Get<Timer>(form, "AutoRefresh").Enabled = false;
                 form.Dispose();
+            }
         }
 
         public static T Get<T>(object owner, string field)
@@ -76,6 +81,57 @@ namespace WMPokusy.Tests
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
             foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(SliderList).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { e });
+        }
+
+        public static Form1 Football()
+        {
+            Form1 fotbal = new Form1();
+            fotbal.Show();
+            return fotbal;
+        }
+
+        public static SliderList List(Form form)
+        {
+            return Get<SliderList>(form, "sliderList1");
+        }
+
+        public static void Open(Form1 fotbal, string league)
+        {
+            Tap(List(fotbal), List(fotbal).Items.OfType<HeadlineCheckItem>().First(l => l.Text == league));
+        }
+
+        public static string[] Headlines(Form form)
+        {
+            return List(form).Items.OfType<HeadlineCheckItem>().Select(m => m.HeadlineText).ToArray();
+        }
+
+        /// <summary>
+        /// Runs act on the open form of the named type once it shows, inside its modal loop.
+        /// </summary>
+        public static void WhenShown(string type, Action<Form> act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Closes the next message box and returns a function that gives its text.
+        /// </summary>
+        public static Func<string> CloseMessageBox()
+        {
+            string text = null;
+            WhenShown("MessageBoxForm", box => { text = Get<string>(box, "msgbox_text"); box.Close(); });
+            return () => text;
         }
 
         public static void Pump(int milliseconds)
