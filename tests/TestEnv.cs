@@ -49,6 +49,16 @@ namespace WMPokusy.Tests
             setting.Save(Path.Combine(Dir, "Setting.xml"));
         }
 
+        /// <summary>
+        /// Writes FavInfo.xml with one MatchScore a "home;away;score;linkInfo;time;date" line.
+        /// </summary>
+        public void Favourites(params string[] matches)
+        {
+            string[] names = { "home", "away", "score", "linkInfo", "time", "date" };
+            File.WriteAllText(Path.Combine(Dir, "FavInfo.xml"), "<root>" + string.Concat(matches.Select(m =>
+                "<MatchScore>" + string.Concat(m.Split(';').Select((v, i) => "<" + names[i] + ">" + v + "</" + names[i] + ">")) + "</MatchScore>")) + "</root>");
+        }
+
         public void Dispose()
         {
             server.Stop();
