@@ -335,8 +335,8 @@ namespace WMPokusy
 
                 string[] jednotlZap;
                 jednotlZap = text.Split(';');
-                za.casKonani = jednotlZap[0].Trim();
                 za.skore = jednotlZap[1].Trim();
+                za.casKonani = jednotlZap[0].Trim();
                 za.linkInfo = jednotlZap[2].Trim();
                 // update in fav.XML
                 UpdateFavXML(za);
@@ -443,6 +443,7 @@ namespace WMPokusy
             if (fav != null)
             {
                 fav["linkInfo"].InnerText = zapas.linkInfo;
+                fav["score"].InnerText = zapas.skore;
                 fav["time"].InnerText = zapas.casKonani;
                 // Stores today's month and day, separated by a space and with no year. This
                 // overwrites the date that was read.
