@@ -680,6 +680,7 @@ namespace WMPokusy
             sliderList1.Items.Clear();
             sliderList1.EndUpdate();
             SettingClass.ReadSetting();
+            TimeLeftRefresh = SettingClass.AutorefresTime;
             Info.PrepareMainList();
             ShowLigy();
         }
