@@ -131,7 +131,7 @@ namespace WMPokusy
             this.leaguesLabel.ForeColor = System.Drawing.Color.Orange;
             this.leaguesLabel.Location = new System.Drawing.Point(20, 220);
             this.leaguesLabel.Name = "leaguesLabel";
-            this.leaguesLabel.Size = new System.Drawing.Size(400, 25);
+            this.leaguesLabel.Size = new System.Drawing.Size(400, 30);
             this.leaguesLabel.Text = "My leagues, one \"id;name\" a line:";
             // 
             // leagues

@@ -8,12 +8,6 @@ namespace WMPokusy.Tests
 {
     public class FavTests
     {
-        private static void Tick(Form1 fotbal, params string[] headlines)
-        {
-            foreach (string headline in headlines)
-                TestEnv.Tap(TestEnv.List(fotbal), TestEnv.List(fotbal).Items.OfType<HeadlineCheckItem>().First(m => m.HeadlineText == headline));
-        }
-
         private static string Kept(TestEnv env)
         {
             XmlDocument fav = new XmlDocument();
@@ -38,7 +32,8 @@ namespace WMPokusy.Tests
                 TestEnv.Click(fotbal, "Fav");
                 Assert.True(TestEnv.Get<TransparentImageButton>(fotbal, "save").Visible);
                 Assert.False(TestEnv.Get<TransparentImageButton>(fotbal, "Fav").Visible);
-                Tick(fotbal, "Liverpool 1 - 1 Chelsea", "Brighton - : - Leeds");
+                TestEnv.TapHeadline(fotbal, "Liverpool 1 - 1 Chelsea");
+                TestEnv.TapHeadline(fotbal, "Brighton - : - Leeds");
                 TestEnv.Click(fotbal, "save");
 
                 Assert.Equal("Liverpool;Chelsea;1 - 1;id=301;78'|Brighton;Leeds;- : -;id=303;18:30", Kept(env));
@@ -61,14 +56,14 @@ namespace WMPokusy.Tests
                 Form1 fotbal = TestEnv.Football();
                 TestEnv.Open(fotbal, "England");
                 TestEnv.Click(fotbal, "Fav");
-                Tick(fotbal, "Liverpool 1 - 1 Chelsea");
+                TestEnv.TapHeadline(fotbal, "Liverpool 1 - 1 Chelsea");
                 var message = TestEnv.CloseMessageBox();
                 TestEnv.Click(fotbal, "save");
                 Assert.Equal("Zapas je jiz ve Favorities", message());
                 Assert.Equal("Liverpool;Chelsea;0 - 0;id=301;60'", Kept(env));
 
                 TestEnv.Click(fotbal, "Fav");
-                Tick(fotbal, "Everton 0 - 2 Fulham");
+                TestEnv.TapHeadline(fotbal, "Everton 0 - 2 Fulham");
                 TestEnv.Click(fotbal, "cancel");
                 Assert.False(TestEnv.Get<TransparentImageButton>(fotbal, "save").Visible);
                 Assert.Equal("Liverpool;Chelsea;0 - 0;id=301;60'", Kept(env));
@@ -101,7 +96,7 @@ namespace WMPokusy.Tests
                 Form1 fotbal = TestEnv.Football();
                 TestEnv.Open(fotbal, "Favorites");
                 TestEnv.Click(fotbal, "Fav");
-                Tick(fotbal, "Bayern 3 - 0 Celtic");
+                TestEnv.TapHeadline(fotbal, "Bayern 3 - 0 Celtic");
                 TestEnv.Click(fotbal, "save");
 
                 Assert.Equal("Sparta;Slavia;2 - 0;id=401;FT", Kept(env));

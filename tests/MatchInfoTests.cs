@@ -10,7 +10,7 @@ namespace WMPokusy.Tests
     {
         private static MatchInfo TapMatch(Form1 fotbal, string headline)
         {
-            TestEnv.Tap(TestEnv.List(fotbal), TestEnv.List(fotbal).Items.OfType<HeadlineCheckItem>().First(m => m.HeadlineText == headline));
+            TestEnv.TapHeadline(fotbal, headline);
             return Application.OpenForms.OfType<MatchInfo>().Single();
         }
 

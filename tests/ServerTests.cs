@@ -17,7 +17,7 @@ namespace WMPokusy.Tests
             {
                 Form1 fotbal = TestEnv.Football();
                 Assert.Equal(new[] { "Champions League", "International", "England", "Czech Republic", "Spain" },
-                    TestEnv.List(fotbal).Items.OfType<HeadlineCheckItem>().Where(l => l.Group.Text == "Leagues").Select(l => l.Text));
+                    TestEnv.Leagues(fotbal));
             }
         }
 

@@ -15,11 +15,6 @@ namespace WMPokusy.Tests
             TestEnv.Click(fotbal, "settingsButton");
         }
 
-        private static string[] Leagues(Form1 fotbal)
-        {
-            return TestEnv.List(fotbal).Items.OfType<HeadlineCheckItem>().Where(l => l.Group.Text == "Leagues").Select(l => l.Text).ToArray();
-        }
-
         [Fact]
         public void OnlyMyLeaguesListsThemAndOffListsTheServers()
         {
@@ -31,10 +26,10 @@ namespace WMPokusy.Tests
                     TestEnv.Get<CheckBox>(s, "onlyList").Checked = true;
                     TestEnv.Get<TextBox>(s, "leagues").Lines = new[] { "eng;England", "xyz;My Cup" };
                 });
-                Assert.Equal(new[] { "England", "My Cup" }, Leagues(fotbal));
+                Assert.Equal(new[] { "England", "My Cup" }, TestEnv.Leagues(fotbal));
 
                 ChangeSettings(fotbal, s => TestEnv.Get<CheckBox>(s, "onlyList").Checked = false);
-                Assert.Equal(new[] { "Champions League", "International", "England", "Czech Republic", "Spain" }, Leagues(fotbal));
+                Assert.Equal(new[] { "Champions League", "International", "England", "Czech Republic", "Spain" }, TestEnv.Leagues(fotbal));
             }
         }
 

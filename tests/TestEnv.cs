@@ -110,6 +110,16 @@ namespace WMPokusy.Tests
             Tap(List(fotbal), List(fotbal).Items.OfType<HeadlineCheckItem>().First(l => l.Text == league));
         }
 
+        public static void TapHeadline(Form form, string headline)
+        {
+            Tap(List(form), List(form).Items.OfType<HeadlineCheckItem>().First(m => m.HeadlineText == headline));
+        }
+
+        public static string[] Leagues(Form1 fotbal)
+        {
+            return List(fotbal).Items.OfType<HeadlineCheckItem>().Where(l => l.Group.Text == "Leagues").Select(l => l.Text).ToArray();
+        }
+
         public static string[] Headlines(Form form)
         {
             return List(form).Items.OfType<HeadlineCheckItem>().Select(m => m.HeadlineText).ToArray();
