@@ -69,6 +69,7 @@ namespace WMPokusy.Tests
                     Get<Timer>(form, "AutoRefresh").Enabled = false;
                 form.Dispose();
             }
+            Directory.Delete(Dir, true);
         }
 
         public static T Get<T>(object owner, string field)
