@@ -217,12 +217,19 @@ namespace ARBOControls.PPC.SliderList
         }
 
         /// <summary>
-        /// The rows on screen with their bounds: from TopIndex down, leaving out the sub-items of
-        /// collapsed groups.
+        /// The rows of this level, leaving out the sub-items of collapsed groups.
+        /// </summary>
+        private List<IItem> Shown()
+        {
+            return Items.FindAll(i => i.Group == null || i.Group.Expanded);
+        }
+
+        /// <summary>
+        /// The rows on screen with their bounds, from TopIndex down.
         /// </summary>
         private List<KeyValuePair<IItem, Rectangle>> Rows()
         {
-            List<IItem> shown = Items.FindAll(i => i.Group == null || i.Group.Expanded);
+            List<IItem> shown = Shown();
             List<KeyValuePair<IItem, Rectangle>> rows = new List<KeyValuePair<IItem, Rectangle>>();
             int y = 0;
             for (int i = Math.Min(TopIndex, shown.Count - 1); i >= 0 && i < shown.Count && y < Height; i++)
@@ -249,8 +256,7 @@ namespace ARBOControls.PPC.SliderList
 
         private void ScrollRows(int rows)
         {
-            int count = Items.FindAll(i => i.Group == null || i.Group.Expanded).Count;
-            TopIndex = Math.Max(0, Math.Min(TopIndex + rows, count - 1));
+            TopIndex = Math.Max(0, Math.Min(TopIndex + rows, Shown().Count - 1));
             Changed();
         }
 
