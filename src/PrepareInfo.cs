@@ -254,6 +254,10 @@ namespace WMPokusy
             string[] Souteze15, jednaLiga;
             string soutez;            
 
+            // A failed download adds no league.
+            if (text == "ERROR")
+                return;
+
             text = text.Substring(text.IndexOf("\"Obsah\">") + 8);
             text = text.Substring(0, text.IndexOf("<") - 2);
 

@@ -19,6 +19,14 @@ namespace WMPokusy.Tests
                 Assert.Equal(new[] { "Champions League", "International", "England", "Czech Republic", "Spain" },
                     TestEnv.Leagues(fotbal));
             }
+            using (TestEnv env = new TestEnv())
+            {
+                env.Set("Server", "http://127.0.0.1:1/");
+                var message = TestEnv.CloseMessageBox();
+                Form1 fotbal = TestEnv.Football();
+                Assert.Equal("ERROR with data connection", message());
+                Assert.Empty(TestEnv.Leagues(fotbal));
+            }
         }
 
         [Fact]
