@@ -103,10 +103,11 @@ namespace WMPokusy
         /// <returns></returns>
         public string DownloadSite(string link)
         {
+            WebResponse rspFP = null;
             try
             {
                 HttpWebRequest reqFP = (HttpWebRequest)HttpWebRequest.Create(link);
-                WebResponse rspFP = reqFP.GetResponse();
+                rspFP = reqFP.GetResponse();
 
                 Stream s = rspFP.GetResponseStream();
                 StreamReader sr = new StreamReader(s);
@@ -125,6 +126,9 @@ namespace WMPokusy
             }
             finally
             {
+                // Also when reading fails, so the connection goes back to the pool.
+                if (rspFP != null)
+                    rspFP.Close();
             }
         }
 
@@ -322,7 +326,7 @@ namespace WMPokusy
         {
             string text;
             if (za.linkInfo == "???")
-                text = DownloadSite(MainServer + FavPage + "?home=" + za.domaci + "&away=" + za.hoste);
+                text = DownloadSite(MainServer + FavPage + "?home=" + Uri.EscapeDataString(za.domaci) + "&away=" + Uri.EscapeDataString(za.hoste));
             else
                 text = DownloadSite(MainServer + FavPage + "?" + za.linkInfo);
 
@@ -339,9 +343,10 @@ namespace WMPokusy
 
                 string[] jednotlZap;
                 jednotlZap = text.Split(';');
+                // The link is taken first, so a reply of fewer than three fields changes nothing.
+                za.linkInfo = jednotlZap[2].Trim();
                 za.skore = jednotlZap[1].Trim();
                 za.casKonani = jednotlZap[0].Trim();
-                za.linkInfo = jednotlZap[2].Trim();
                 // update in fav.XML
                 UpdateFavXML(za);
             }
