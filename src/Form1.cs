@@ -20,6 +20,8 @@ namespace WMPokusy
         private Bitmap exp;
         private Bitmap coll;
         private Bitmap sm;
+        private Font headlineFont = new Font("Arial", 9F, FontStyle.Bold);
+        private Font textFont = new Font("Arial", 7.0F, FontStyle.Regular);
         private string headLabel = "LiveSoccer";
         HeadlineCheckItem selectedSoutez = null;
         private bool isUp = true;
@@ -104,10 +106,9 @@ namespace WMPokusy
             float pos = headPanel.Size.Width / 3f;
             float poss = 10f;
 
-            e.Graphics.DrawString(this.headLabel,
-                new Font(FontFamily.GenericSansSerif,
-                poss, FontStyle.Bold),
-                new SolidBrush(Color.Orange), pos, 20);
+            using (Font font = new Font(FontFamily.GenericSansSerif, poss, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Orange))
+                e.Graphics.DrawString(this.headLabel, font, brush, pos, 20);
         }
 
 
@@ -193,7 +194,7 @@ namespace WMPokusy
             refresh.Visible = false;
             this.AutoRefresh.Enabled = false;
             this.TimeLeft.Visible = false;
-            this.headLabel = "LiveResults";
+            this.headLabel = "LiveSoccer";
             this.headPanel.Refresh();
         }
         private void sliderList1_OnAfterSlideToParent()
@@ -275,7 +276,7 @@ namespace WMPokusy
                     HeadlineCheckItem zapas = new HeadlineCheckItem(sliderList1);
                     zapas.Background = this.it;
 
-                    zapas.HeadlineFont = new Font("Arial", 9F, FontStyle.Bold);
+                    zapas.HeadlineFont = headlineFont;
                     zapas.HeadlineText = (zapasy.domaci + " " + zapasy.skore + " " + zapasy.hoste);
                     zapas.HeadlineColor = Color.Orange;
                     zapas.Text = zapasy.casKonani;
@@ -302,7 +303,7 @@ namespace WMPokusy
 
                     }
 
-                    zapas.Font = new Font("Arial", 7.0F, FontStyle.Regular);
+                    zapas.Font = textFont;
                     nazevSouteze.AddSubItem(zapas);
                 }
             }
@@ -318,7 +319,7 @@ namespace WMPokusy
                 HeadlineCheckItem zapas = new HeadlineCheckItem(sliderList1);
                 zapas.Background = this.it;
 
-                zapas.HeadlineFont = new Font("Arial", 9F, FontStyle.Bold);
+                zapas.HeadlineFont = headlineFont;
                 zapas.HeadlineText = (zapasy.domaci + " " + zapasy.skore + " " + zapasy.hoste);
                 zapas.HeadlineColor = Color.Orange;
                 zapas.Text = zapasy.casKonani;
@@ -336,7 +337,7 @@ namespace WMPokusy
                     zapas.Text = zapas.Text + " " + zapasy.datum;
 
                 }
-                zapas.Font = new Font("Arial", 7.0F, FontStyle.Regular);
+                zapas.Font = textFont;
                 selectedSoutez.ChildItems.Add(zapas);
             }
 
@@ -676,6 +677,7 @@ namespace WMPokusy
         {
             Setting sett = new Setting();
             sett.ShowDialog();
+            sett.Dispose();
             sliderList1.BeginUpdate();
             sliderList1.Items.Clear();
             sliderList1.EndUpdate();

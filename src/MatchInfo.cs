@@ -117,9 +117,9 @@ namespace WMPokusy
 
         private void headPanel_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawString(headLabel,
-                new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold),
-                new SolidBrush(Color.Orange), headPanel.Size.Width / 3f, 20);
+            using (Font font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Orange))
+                e.Graphics.DrawString(headLabel, font, brush, headPanel.Size.Width / 3f, 20);
         }
 
         private void exit_Click(object sender, EventArgs e)

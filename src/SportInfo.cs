@@ -184,13 +184,13 @@ namespace WMPokusy
 
         private void headPanel_Paint(object sender, PaintEventArgs e)
         {
-            // The title starts a third of the way across and is drawn in 10-point bold. A new font
-            // and brush are created on every paint.
+            // The title starts a third of the way across and is drawn in 10-point bold. The font
+            // and brush of each paint are disposed after it.
             float x = (float)((float)headPanel.Size.Width / 3);
             float y = 10;
-            e.Graphics.DrawString(headLabel,
-            new Font(FontFamily.GenericSansSerif, y, FontStyle.Bold),
-            new SolidBrush(Color.Orange), x, 20);
+            using (Font font = new Font(FontFamily.GenericSansSerif, y, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Orange))
+                e.Graphics.DrawString(headLabel, font, brush, x, 20);
         }
 
         private void exit_Click(object sender, EventArgs e)

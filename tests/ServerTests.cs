@@ -46,7 +46,7 @@ namespace WMPokusy.Tests
                 Assert.Equal(new[] { Color.Red, Color.CornflowerBlue, Color.Gray, Color.Green }, matches.Select(m => m.TextColor));
 
                 TestEnv.Click(fotbal, "back");
-                Assert.Equal("LiveResults", TestEnv.Get<string>(fotbal, "headLabel"));
+                Assert.Equal("LiveSoccer", TestEnv.Get<string>(fotbal, "headLabel"));
                 Assert.Equal(3, TestEnv.List(fotbal).Items.OfType<GroupItem>().Count());
             }
         }
