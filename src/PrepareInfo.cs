@@ -113,7 +113,6 @@ namespace WMPokusy
                 StreamReader sr = new StreamReader(s);
                 link = sr.ReadToEnd();
                 TotalDownload += rspFP.ContentLength;
-                rspFP.Close();
                 sr.Close();
 
                 return link;
@@ -126,7 +125,7 @@ namespace WMPokusy
             }
             finally
             {
-                // Also when reading fails, so the connection goes back to the pool.
+                // Closed here only, so also when reading fails; the connection goes back to the pool.
                 if (rspFP != null)
                     rspFP.Close();
             }
