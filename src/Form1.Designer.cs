@@ -79,7 +79,7 @@ namespace WMPokusy
             this.bottom.Name = "bottom";
             this.bottom.Size = new System.Drawing.Size(506, 80);
             this.bottom.Tag = "1";
-            this.bottom.Click += new System.EventHandler(this.bottom_Click_1);
+            this.bottom.Click += new System.EventHandler(this.bottom_Click);
             // 
             // TimeLeft
             // 
@@ -113,7 +113,7 @@ namespace WMPokusy
             this.refresh.TabIndex = 8;
             this.refresh.Text = "transparentImageButton1";
             this.refresh.Visible = false;
-            this.refresh.Click += new System.EventHandler(this.transparentImageButton1_Click);
+            this.refresh.Click += new System.EventHandler(this.refresh_Click);
             // 
             // save
             // 
@@ -172,7 +172,7 @@ namespace WMPokusy
             this.ExpandCollaps.Size = new System.Drawing.Size(64, 64);
             this.ExpandCollaps.TabIndex = 5;
             this.ExpandCollaps.Text = "transparentImageButton1";
-            this.ExpandCollaps.Click += new System.EventHandler(this.transparentImageButton1_Click_1);
+            this.ExpandCollaps.Click += new System.EventHandler(this.ExpandCollaps_Click);
             // 
             // back
             // 

@@ -452,7 +452,7 @@ namespace WMPokusy
 
         }
 
-        private void bottom_Click_1(object sender, EventArgs e)
+        private void bottom_Click(object sender, EventArgs e)
         {
             // Each click on the bar runs one more slide, in the direction left by the previous
             // one.
@@ -585,7 +585,7 @@ namespace WMPokusy
 
         }
 
-        private void transparentImageButton1_Click(object sender, EventArgs e)
+        private void refresh_Click(object sender, EventArgs e)
         {
             if (selectedSoutez != null)
             {
@@ -633,7 +633,7 @@ namespace WMPokusy
                     ComapreList.Add(item.HeadlineText);
 
                 List<IItem> Items = this.sliderList1.Items;
-                transparentImageButton1_Click(null, null);
+                refresh_Click(null, null);
                 foreach (HeadlineCheckItem item in this.sliderList1.Items.OfType<HeadlineCheckItem>())
                 {
                     if (!ComapreList.Contains(item.HeadlineText))
@@ -652,7 +652,7 @@ namespace WMPokusy
 
         }
 
-        private void transparentImageButton1_Click_1(object sender, EventArgs e)
+        private void ExpandCollaps_Click(object sender, EventArgs e)
         {
             expand = !expand;
 
