@@ -19,7 +19,7 @@ namespace WMPokusy
         private Bitmap gr;
         private Bitmap exp;
         private Bitmap coll;
-        private Bitmap sm;
+        private Bitmap hasChildren;
         private Font headlineFont = new Font("Arial", 9F, FontStyle.Bold);
         private Font textFont = new Font("Arial", 7.0F, FontStyle.Regular);
         private string headLabel = "LiveSoccer";
@@ -27,7 +27,7 @@ namespace WMPokusy
         private bool isUp = true;
         private int TimeLeftRefresh;
         private bool AddToFavorities = false;
-        private ArrayList ComapreList = new ArrayList();
+        private ArrayList CompareList = new ArrayList();
         private bool expand = true;
 
         public Form1()
@@ -71,7 +71,7 @@ namespace WMPokusy
                 this.gr = Resources.Group;
                 this.exp = Resources.Expand;
                 this.coll = Resources.Collapse;
-                this.sm = Resources.HasChildren;
+                this.hasChildren = Resources.HasChildren;
                 ExpandCollaps.Height = Resources.Button_Up.Height;
                 ExpandCollaps.Image = Resources.Button_Up;
                 ExpandCollaps.PressedImage = Resources.Button_Up;
@@ -88,7 +88,7 @@ namespace WMPokusy
                 this.gr = Resources.Group240;
                 this.exp = Resources.Expand;
                 this.coll = Resources.Collapse;
-                this.sm = Resources.HasChildren;
+                this.hasChildren = Resources.HasChildren;
 
                 headPanel.Height = Resources.TitleBarPozadi_240.Height;
                 headPanel.Image = Resources.TitleBarPozadi_240;
@@ -104,9 +104,9 @@ namespace WMPokusy
             // The title starts at one third of the panel width, 20 px from the top, in a 10 pt
             // bold font.
             float pos = headPanel.Size.Width / 3f;
-            float poss = 10f;
+            float fontSize = 10f;
 
-            using (Font font = new Font(FontFamily.GenericSansSerif, poss, FontStyle.Bold))
+            using (Font font = new Font(FontFamily.GenericSansSerif, fontSize, FontStyle.Bold))
             using (SolidBrush brush = new SolidBrush(Color.Orange))
                 e.Graphics.DrawString(this.headLabel, font, brush, pos, 20);
         }
@@ -234,7 +234,7 @@ namespace WMPokusy
             // Only entries with sport "football" are listed. Groups 0, 1 and 2 map to main, cups
             // and leagues, and any other group value is added to none. An empty image string means
             // no thumbnail.
-            foreach (var ligy in (Info.LigyList.FindAll(l => l.Sport == "football")))
+            foreach (var ligy in Info.LigyList.FindAll(l => l.Sport == "football"))
             {
 
                 HeadlineCheckItem soutez = new HeadlineCheckItem(sliderList1);
@@ -244,8 +244,8 @@ namespace WMPokusy
                 soutez.TextColor = Color.Orange;
                 if (ligy.image != "")
                     soutez.Thumbnail = new Bitmap(ligy.image);
-                soutez.IconChecked = sm;
-                soutez.IconUnchecked = sm;
+                soutez.IconChecked = hasChildren;
+                soutez.IconUnchecked = hasChildren;
                 // ChildItems must not be null, because ShowSouteze and ShowFavorities clear it
                 // before filling.
                 soutez.ChildItems = new List<IItem>();
@@ -531,9 +531,9 @@ namespace WMPokusy
                                     if (zapas.HeadlineText == match.domaci + " " + match.skore + " " + match.hoste)
                                     {
                                         bool TestContain = false;
-                                        foreach (var aj in PrepareInfo.Favorities)
+                                        foreach (var fav in PrepareInfo.Favorities)
                                         {
-                                            if (aj.domaci == match.domaci && aj.hoste == match.hoste)
+                                            if (fav.domaci == match.domaci && fav.hoste == match.hoste)
                                             {
                                                 TestContain = true;
                                                 break;
@@ -628,15 +628,14 @@ namespace WMPokusy
                 // The headlines must be captured before the refresh, because the refresh rebuilds
                 // the items. The headline includes the score, so a change such as "A 1 - 0 B" to
                 // "A 2 - 0 B" also counts as new and plays the sound.
-                ComapreList.Clear();
+                CompareList.Clear();
                 foreach (HeadlineCheckItem item in this.sliderList1.Items.OfType<HeadlineCheckItem>())
-                    ComapreList.Add(item.HeadlineText);
+                    CompareList.Add(item.HeadlineText);
 
-                List<IItem> Items = this.sliderList1.Items;
                 refresh_Click(null, null);
                 foreach (HeadlineCheckItem item in this.sliderList1.Items.OfType<HeadlineCheckItem>())
                 {
-                    if (!ComapreList.Contains(item.HeadlineText))
+                    if (!CompareList.Contains(item.HeadlineText))
                     {
                         SettingClass.player.Play();
                         break;
