@@ -186,9 +186,9 @@ namespace WMPokusy
         {
             // The title starts a third of the way across and is drawn in 10-point bold. The font
             // and brush of each paint are disposed after it.
-            float x = (float)((float)headPanel.Size.Width / 3);
-            float y = 10;
-            using (Font font = new Font(FontFamily.GenericSansSerif, y, FontStyle.Bold))
+            float x = headPanel.Size.Width / 3f;
+            float fontSize = 10;
+            using (Font font = new Font(FontFamily.GenericSansSerif, fontSize, FontStyle.Bold))
             using (SolidBrush brush = new SolidBrush(Color.Orange))
                 e.Graphics.DrawString(headLabel, font, brush, x, 20);
         }
