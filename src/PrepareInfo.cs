@@ -138,7 +138,7 @@ namespace WMPokusy
         /// </summary>
         public void SoutezeInfo(string text)
         {
-            string[] Souteze15, zapasy;
+            string[] souteze, zapasy;
             string soutez;
             string zapas;
             Souteze soutezInfo;
@@ -151,11 +151,11 @@ namespace WMPokusy
                 // The -2 also drops the last two characters before the tag.
                 text = text.Substring(0, text.IndexOf("<") - 2);
 
-                Souteze15 = text.Split('!');
+                souteze = text.Split('!');
 
-                for (int a = 0; a < Souteze15.Length; a++)
+                for (int a = 0; a < souteze.Length; a++)
                 {
-                    soutez = Souteze15[a];
+                    soutez = souteze[a];
 
                     soutezInfo = new Souteze(soutez.Split('@')[0]);
 
@@ -165,7 +165,7 @@ namespace WMPokusy
                         zapas = zapasy[b];
                         string[] info = zapas.Split(';');
                         if (info.Length == 6)
-                            soutezInfo.AddZapas(zapas.Split(';'));
+                            soutezInfo.AddZapas(info);
                     }
                     ListSouteze.Add(soutezInfo);
                 }
@@ -254,7 +254,7 @@ namespace WMPokusy
         /// <param name="text"></param>
         public void NactiLigy(string text)
         {
-            string[] Souteze15, jednaLiga;
+            string[] souteze, jednaLiga;
             string soutez;            
 
             // A failed download adds no league.
@@ -264,11 +264,11 @@ namespace WMPokusy
             text = text.Substring(text.IndexOf("\"Obsah\">") + 8);
             text = text.Substring(0, text.IndexOf("<") - 2);
 
-            Souteze15 = text.Split('!');
+            souteze = text.Split('!');
 
-            for (int a = 0; a < Souteze15.Length; a++)
+            for (int a = 0; a < souteze.Length; a++)
             {
-                soutez = Souteze15[a];
+                soutez = souteze[a];
 
                 jednaLiga = soutez.Split(';');
 
