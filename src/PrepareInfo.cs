@@ -183,10 +183,10 @@ namespace WMPokusy
         /// </summary>
         public void MatchInfo(string text, Zapasy zapas)
         {
-            string[] MatchInformation, ZapasInformation, Infodomaci, Infohoste;
+            string[] matchInformation, ZapasInformation, Infodomaci, Infohoste;
             string zapasInfo;
-            WMPokusy.MatchInformation informace;
-            WMPokusy.MatchInformation informaceHoste;
+            MatchInformation informace;
+            MatchInformation informaceHoste;
 
             try
             {
@@ -197,13 +197,13 @@ namespace WMPokusy
 
                 if (text != "")
                 {
-                    MatchInformation = text.Split('@');
-                    for (int a = 0; a < MatchInformation.Length; a++)
+                    matchInformation = text.Split('@');
+                    for (int a = 0; a < matchInformation.Length; a++)
                     {
-                        zapasInfo = MatchInformation[a];
+                        zapasInfo = matchInformation[a];
                         if (zapasInfo != "")
                         {
-                            informace = new WMPokusy.MatchInformation();
+                            informace = new MatchInformation();
 
                             ZapasInformation = zapasInfo.Split(';');
                             informace.time = ZapasInformation[0];
@@ -227,7 +227,7 @@ namespace WMPokusy
                                 informace.info = Infodomaci[2];
                                 informace.isHome = true;
 
-                                informaceHoste = new WMPokusy.MatchInformation();
+                                informaceHoste = new MatchInformation();
                                 informaceHoste.name = Infohoste[1];
                                 informaceHoste.info = Infohoste[2];
                                 informaceHoste.isHome = false;
