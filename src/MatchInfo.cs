@@ -17,6 +17,8 @@ namespace WMPokusy
         private ImagePanel headPanel;
         private TransparentImageButton exit;
         private SliderList sliderList1;
+        private Font headlineFont = new Font("Arial", 9F, FontStyle.Bold);
+        private Font textFont = new Font("Arial", 7.0F, FontStyle.Regular);
 
         public MatchInfo(Zapasy zapas)
         {
@@ -28,10 +30,10 @@ namespace WMPokusy
 
             HeadlineCheckItem match = new HeadlineCheckItem(sliderList1);
             match.Background = Resources.Group;
-            match.HeadlineFont = new Font("Arial", 9F, FontStyle.Bold);
+            match.HeadlineFont = headlineFont;
             match.HeadlineText = zapas.domaci + " " + zapas.skore + " " + zapas.hoste;
             match.HeadlineColor = Color.Orange;
-            match.Font = new Font("Arial", 7.0F, FontStyle.Regular);
+            match.Font = textFont;
             match.Text = zapas.casKonani;
             sliderList1.AddItem(match);
 
@@ -39,10 +41,10 @@ namespace WMPokusy
             {
                 HeadlineCheckItem udalost = new HeadlineCheckItem(sliderList1);
                 udalost.Background = Resources.Item;
-                udalost.HeadlineFont = new Font("Arial", 9F, FontStyle.Bold);
+                udalost.HeadlineFont = headlineFont;
                 udalost.HeadlineText = informace.time + " " + informace.name;
                 udalost.HeadlineColor = informace.isHome ? Color.Orange : Color.CornflowerBlue;
-                udalost.Font = new Font("Arial", 7.0F, FontStyle.Regular);
+                udalost.Font = textFont;
                 udalost.Text = informace.info;
                 udalost.TextColor = udalost.HeadlineColor;
                 sliderList1.AddItem(udalost);
